@@ -1,0 +1,10 @@
+/// <summary>
+/// Holds the difficulty the ranking screen shows, apart from the one chosen for play; Ranking
+/// sets it to NORMAL on opening.
+/// </summary>
+public static class CurrentMode
+{
+    private const int NORMAL = 2;
+
+    public static int CurrentLevel = NORMAL;
+}
