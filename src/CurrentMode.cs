@@ -4,7 +4,5 @@
 /// </summary>
 public static class CurrentMode
 {
-    private const int NORMAL = 2;
-
-    public static int CurrentLevel = NORMAL;
+    public static int CurrentLevel;
 }

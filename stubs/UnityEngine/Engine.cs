@@ -53,7 +53,6 @@ public static class Engine
         Contacts();
 
         objects.RemoveAll(destroyed.Contains);
-        invokes.RemoveAll(i => destroyed.Contains(i.target.gameObject));
         destroyed.Clear();
 
         string scene = pendingScene;

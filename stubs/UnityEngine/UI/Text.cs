@@ -3,7 +3,7 @@ namespace UnityEngine.UI;
 
 public class Text : Component
 {
-    public string text = "";
-    public Color color = new Color(0, 0, 0, 1);
-    public int fontSize = 14;
+    public string text;
+    public Color color;
+    public int fontSize;
 }
