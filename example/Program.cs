@@ -45,10 +45,11 @@ while ((line = Console.ReadLine()) != null)
     }
     foreach (Text text in Engine.objects.Select(obj => obj.GetComponent<Text>()).Where(text => text != null))
     {
-        if (!shown.TryGetValue(text, out string was) || was != Show(text))
+        string now = Show(text);
+        if (!shown.TryGetValue(text, out string was) || was != now)
         {
-            shown[text] = Show(text);
-            Console.WriteLine($"  {text.gameObject.name}: {Show(text)}");
+            shown[text] = now;
+            Console.WriteLine($"  {text.gameObject.name}: {now}");
         }
     }
 }

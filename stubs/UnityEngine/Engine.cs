@@ -34,7 +34,7 @@ public static class Engine
         time += Time.deltaTime;
 
         List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-        foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started).ToList())
+        foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
         {
             behaviour.started = true;
             Call(behaviour, "Start");
