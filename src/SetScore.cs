@@ -46,8 +46,7 @@ public class SetScore : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        // The wrap at 360 treats theta as degrees, but Mathf.Cos takes radians, so the pulse
-        // period depends on _DeltaSize rather than one full turn.
+        // Theta counts degrees, so the pulse repeats once a full turn.
         if (_theta >= 360.0f)
         {
             _theta = 0.0f;
@@ -61,7 +60,7 @@ public class SetScore : MonoBehaviour
     private void FontSize(float theta)
     {
         // The size swings between 80 - 20 and 80 + 20 with the default values.
-        _highScore.GetComponent<UnityEngine.UI.Text>().fontSize = DEFAULT_FONTSIZE + (int)(Mathf.Cos(theta) * FONTSIZE_DELTA);
+        _highScore.GetComponent<UnityEngine.UI.Text>().fontSize = DEFAULT_FONTSIZE + (int)(Mathf.Cos(theta * Mathf.Deg2Rad) * FONTSIZE_DELTA);
     }
 
     private void ScoreChecker()

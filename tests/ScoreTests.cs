@@ -20,6 +20,9 @@ public class ScoreTests
         Assert.Equal("", Label("HighScore").text);
         Frames(1);
         Assert.Equal("#HighScore!", Label("HighScore").text);
+        // The label pulses smoothly, across the wrap of a full turn too.
+        int[] sizes = Enumerable.Range(0, 240).Select(_ => { Frames(1); return Label("HighScore").fontSize; }).ToArray();
+        Assert.All(sizes.Zip(sizes.Skip(1)), pair => Assert.InRange(pair.Second - pair.First, -1, 1));
         Assert.Equal("StartScene", Frames(1, KeyCode.Space));
     }
 

@@ -50,6 +50,8 @@ public struct Color
 
 public static class Mathf
 {
+    public const float Deg2Rad = MathF.PI / 180f;
+
     public static float Cos(float f) => MathF.Cos(f);
 }
 
