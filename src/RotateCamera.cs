@@ -7,10 +7,10 @@ public class RotateCamera : MonoBehaviour
     private float _rotateSpeed;
 
     /// <summary>
-    /// 4 is the HELL value in the other scripts, so the camera only spins on the hardest
+    /// The same HELL value as in the other scripts; the camera only spins on the hardest
     /// difficulty.
     /// </summary>
-    private const int IMPOSSIBLE = 4;
+    private const int HELL = 4;
 
     // Start is called before the first frame update
     private void Start()
@@ -21,7 +21,7 @@ public class RotateCamera : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        if (Level._chooseLevel != IMPOSSIBLE)
+        if (Level._chooseLevel != HELL)
         {
             return;
         }
