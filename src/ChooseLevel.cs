@@ -289,7 +289,7 @@ public class ChooseLevel : MonoBehaviour
         text_Hard.fontSize += FONT_SIZE_SELECTED;
     }
 
-    private void SetColor_Hell   ()
+    private void SetColor_Hell()
     {
         Text text_Hell = _hell.GetComponent<Text>();
 

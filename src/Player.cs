@@ -94,7 +94,7 @@ public class Player : MonoBehaviour
             // Waits 0.4 s before loading so the game-over sound can play out.
             Invoke("GameOver", 0.4f);
             // Marks the hit so Update moves z to 10 on every later frame until the scene changes.
-            CheckGameOver = 1;
+            CheckGameOver = GAMEOVER;
         }
     }
 
