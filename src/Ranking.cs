@@ -51,11 +51,11 @@ public class Ranking : MonoBehaviour
     /// Each file is expected to hold at least three lines; a fourth line overflows the three-slot
     /// array, and fewer leave null entries shown as empty text.
     /// </summary>
-    private void ShowScore(string Path)
+    private void ShowScore(string path)
     {
         int cnt = 0;
         string[] scores = new string[3];
-        string[] lines = System.IO.File.ReadAllLines(Path, System.Text.Encoding.GetEncoding("UTF-8"));
+        string[] lines = System.IO.File.ReadAllLines(path, System.Text.Encoding.GetEncoding("UTF-8"));
         
         foreach (string line in lines)
         {
@@ -133,13 +133,13 @@ public class Ranking : MonoBehaviour
     /// </summary>
     private void InitScore()
     {
-        string[] InitScore = new string[3];
+        string[] scores = new string[3];
 
-        InitScore[0] = "0";
-        InitScore[1] = "0";
-        InitScore[2] = "0";
+        scores[0] = "0";
+        scores[1] = "0";
+        scores[2] = "0";
         
-        System.IO.File.WriteAllLines(GetLevel(), InitScore, System.Text.Encoding.GetEncoding("UTF-8"));
+        System.IO.File.WriteAllLines(GetLevel(), scores, System.Text.Encoding.GetEncoding("UTF-8"));
     }
 
     private string GetLevel()

@@ -74,9 +74,9 @@ public class SetScore : MonoBehaviour
         // non-numeric entry.
         string[] scores = GetHighScore(GetLevel());
 
-        int Score = GameScore._score / 2;
+        int score = GameScore._score / 2;
 
-        if (Score > int.Parse(scores[0]))
+        if (score > int.Parse(scores[0]))
         {
             System.IO.File.WriteAllLines(GetLevel(), ScoreChange_One(scores), System.Text.Encoding.GetEncoding("UTF-8"));
             
@@ -85,11 +85,11 @@ public class SetScore : MonoBehaviour
 
             return;
         }
-        if(Score > int.Parse(scores[1]))
+        if(score > int.Parse(scores[1]))
         {
             // A score equal to a higher entry is not written, so equal scores are not inserted a
             // second time.
-            if (Score == int.Parse(scores[0]))
+            if (score == int.Parse(scores[0]))
             {
                 return;
             }
@@ -98,9 +98,9 @@ public class SetScore : MonoBehaviour
             
             return;
         }
-        if(Score > int.Parse(scores[2]))
+        if(score > int.Parse(scores[2]))
         {
-            if (Score == int.Parse(scores[1]))
+            if (score == int.Parse(scores[1]))
             {
                 return;
             }
@@ -157,9 +157,9 @@ public class SetScore : MonoBehaviour
         }
     }
 
-    private string[] GetHighScore(string Path)
+    private string[] GetHighScore(string path)
     {
-        string[] scores = System.IO.File.ReadAllLines(Path, System.Text.Encoding.GetEncoding("UTF-8"));
+        string[] scores = System.IO.File.ReadAllLines(path, System.Text.Encoding.GetEncoding("UTF-8"));
 
         return scores;
     }
