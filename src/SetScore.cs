@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class SetScore : MonoBehaviour
 {
     [SerializeField, Header("テキストオブジェクト")]
-    UnityEngine.UI.Text _highScore;
+    Text _highScore;
 
     [SerializeField, Header("フォントサイズ変更速度")]
     private float _DeltaSize = 90.0f;
@@ -38,7 +38,7 @@ public class SetScore : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
-        _highScore.GetComponent<UnityEngine.UI.Text>().text = NONE;
+        _highScore.GetComponent<Text>().text = NONE;
 
         ScoreChange();
     }
@@ -60,12 +60,12 @@ public class SetScore : MonoBehaviour
     private void FontSize(float theta)
     {
         // The size swings between 80 - 20 and 80 + 20 with the default values.
-        _highScore.GetComponent<UnityEngine.UI.Text>().fontSize = DEFAULT_FONTSIZE + (int)(Mathf.Cos(theta * Mathf.Deg2Rad) * FONTSIZE_DELTA);
+        _highScore.GetComponent<Text>().fontSize = DEFAULT_FONTSIZE + (int)(Mathf.Cos(theta * Mathf.Deg2Rad) * FONTSIZE_DELTA);
     }
 
     private void ScoreChecker()
     {
-        _highScore.GetComponent<UnityEngine.UI.Text>().text = HIGH_SCORE_MESSAGE;
+        _highScore.GetComponent<Text>().text = HIGH_SCORE_MESSAGE;
     }
 
     private void ScoreChange()
